@@ -87,9 +87,7 @@ namespace UnityEngine
 
     public enum AudioType
     {
-        MPEG,
-        OGGVORBIS,
-        WAV
+        MPEG
     }
 
     public static class Debug
@@ -127,9 +125,10 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         public string url;
+        public string error;
         public AudioClip clip;
         public bool isDone;
 
@@ -140,11 +139,16 @@ namespace UnityEngine.Networking
                 new System.Net.WebClient().DownloadData(url);
                 clip = new AudioClip { name = System.IO.Path.GetFileName(new Uri(url).AbsolutePath) };
             }
-            catch
+            catch (Exception e)
             {
+                error = e.Message;
             }
             isDone = true;
             return this;
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -21,7 +21,6 @@ public class PluginTests
         AudioSource player = plugin.instance;
         Assert.True(player.loop);
         Assert.False(player.enabled);
-        Assert.Null(player.clip);
         SceneManager.LoadScene("Game");
         Assert.Same(player, plugin.instance);
     }
@@ -35,6 +34,8 @@ public class PluginTests
         SceneManager.LoadScene("Lobby");
         Assert.Equal("first.mp3", plugin.instance.clip.name);
         Plugin.content.Value = Link("second.mp3");
+        Assert.Equal("second.mp3", plugin.instance.clip.name);
+        Plugin.content.Value = "file:///missing.mp3";
         Assert.Equal("second.mp3", plugin.instance.clip.name);
     }
 

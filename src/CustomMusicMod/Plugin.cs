@@ -65,13 +65,18 @@ namespace CustomMusicMod
         {
             string url = content.Value;
             Debug.Log("Loading: " + url);
-            UnityWebRequest request = UnityWebRequestMultimedia.GetAudioClip(url, audioType.Value);
+            using UnityWebRequest request = UnityWebRequestMultimedia.GetAudioClip(url, audioType.Value);
             var op = request.SendWebRequest(); 
             // This loop blocks the main thread until the download finishes, so the game freezes
             // for the whole download.
             while (!op.isDone)
             {
 
+            }
+            if (request.error != null)
+            {
+                Debug.Log(request.error);
+                return;
             }
             AudioClip cip = DownloadHandlerAudioClip.GetContent(request);
             Debug.Log(cip);

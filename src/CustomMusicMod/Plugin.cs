@@ -78,9 +78,9 @@ namespace CustomMusicMod
                 Debug.Log(request.error);
                 return;
             }
-            AudioClip cip = DownloadHandlerAudioClip.GetContent(request);
-            Debug.Log(cip);
-            instance.clip = cip;
+            AudioClip clip = DownloadHandlerAudioClip.GetContent(request);
+            Debug.Log(clip);
+            instance.clip = clip;
             Debug.Log("Clip Loaded");
         }
 
